@@ -7,9 +7,9 @@ namespace Gvitech.CityMaker.Math
     /// </summary>
     public interface IVector3
     {
-        double X { get; set; }
-        double Y { get; set; }
-        double Z { get; set; }
+        double X { get; }
+        double Y { get; }
+        double Z { get; }
         void Set(double dX, double dY, double dZ);
     }
 
@@ -18,9 +18,9 @@ namespace Gvitech.CityMaker.Math
     /// </summary>
     public class Vector3 : IVector3
     {
-        public double X { get; set; }
-        public double Y { get; set; }
-        public double Z { get; set; }
+        public double X { get; private set; }
+        public double Y { get; private set; }
+        public double Z { get; private set; }
 
         /// <summary>
         /// 设置坐标
@@ -38,9 +38,9 @@ namespace Gvitech.CityMaker.Math
     /// </summary>
     public interface IEulerAngle
     {
-        double Heading { get; set; }
-        double Tilt { get; set; }
-        double Roll { get; set; }
+        double Heading { get; }
+        double Tilt { get; }
+        double Roll { get; }
         void Set(double dHeading, double dTilt, double dRoll);
     }
 
@@ -49,9 +49,9 @@ namespace Gvitech.CityMaker.Math
     /// </summary>
     public class EulerAngle : IEulerAngle
     {
-        public double Heading { get; set; }
-        public double Tilt { get; set; }
-        public double Roll { get; set; }
+        public double Heading { get; private set; }
+        public double Tilt { get; private set; }
+        public double Roll { get; private set; }
 
         /// <summary>
         /// 设置角度
