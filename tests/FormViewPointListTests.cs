@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using DORTATEC.Integration;
 using Gvitech.CityMaker.Controls;
 using Xunit;
 using static DORTATEC.Integration.Tests.TestStrip;
@@ -14,11 +13,10 @@ namespace DORTATEC.Integration.Tests
         public void TheArrowsPageThroughTheTopLevelViewPoints()
         {
             Reset();
-            string strParentGuid = "";
-            for (int i = 1; i <= 10; i++)
+            string strParentGuid = Add("P1", g_strTopGuid);
+            for (int i = 2; i <= 10; i++)
             {
-                string strGuid = Add("P" + i, g_strTopGuid);
-                strParentGuid = i == 1 ? strGuid : strParentGuid;
+                Add("P" + i, g_strTopGuid);
             }
             Add("C1", strParentGuid);
             using (FormViewPointList frmViewPointList = Show(g_strTopGuid))

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using DORTATEC.Integration;
 using Gvitech.CityMaker.Controls;
 using Mono.Data.Sqlite;
 using Xunit;

@@ -1,4 +1,3 @@
-using DORTATEC.Integration;
 using Gvitech.CityMaker.Controls;
 using Xunit;
 
