@@ -12,6 +12,11 @@ namespace DORTATEC.Integration
             {
                 components.Dispose();
             }
+            // The icon is made for this tile alone; the shared background images stay.
+            if (disposing && (this.panelImage.BackgroundImage != null))
+            {
+                this.panelImage.BackgroundImage.Dispose();
+            }
             base.Dispose(disposing);
         }
 

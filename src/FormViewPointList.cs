@@ -79,7 +79,14 @@ namespace DORTATEC.Integration
             try
             {
                 //记录表中的记录数为0，即没有符合条件的记录
+                // The old tiles are disposed once removed, so their handles and icons are freed.
+                Control[] arrctlTiles = new Control[this.panelCenter.Controls.Count];
+                this.panelCenter.Controls.CopyTo(arrctlTiles, 0);
                 this.panelCenter.Controls.Clear();
+                foreach (Control ctlTile in arrctlTiles)
+                {
+                    ctlTile.Dispose();
+                }
                 // Page index 0 means nothing has been paged in yet (or the left arrow stepped
                 // below page 1); the strip is left empty rather than asking for page 0.
                 if (this.m_iQueryPageIndex == 0)

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -26,9 +27,14 @@ namespace DORTATEC.Integration.Tests
                 Assert.Equal("P1,P2,P3,P4,P5,P6,P7,P8", Names(frmViewPointList));
                 Assert.False(ctlLeft.Visible);
                 Assert.True(ctlRight.Visible);
+                ControlViewPoint[] ctlFirstPage = Tiles(frmViewPointList);
+                Bitmap bmpIcon = new Bitmap(1, 1);
+                ctlFirstPage[0].ViewPointImage = bmpIcon;
 
                 Click(ctlRight);
                 Assert.Equal("P9,P10", Names(frmViewPointList));
+                Assert.All(ctlFirstPage, ctl => Assert.True(ctl.IsDisposed));
+                Assert.Throws<ArgumentException>(() => bmpIcon.Width);
                 Assert.True(ctlLeft.Visible);
                 Assert.False(ctlRight.Visible);
 
