@@ -52,7 +52,7 @@ namespace DORTATEC.Integration
             this.panelImage.Name = "panelImage";
             this.panelImage.Size = new System.Drawing.Size(70, 66);
             this.panelImage.TabIndex = 1;
-            this.panelImage.Click += new System.EventHandler(this.pictureBoxViewPoint_Click);
+            this.panelImage.Click += new System.EventHandler(this.panelImage_Click);
             // 
             // ControlViewPoint
             // 

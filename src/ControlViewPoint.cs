@@ -93,7 +93,7 @@ namespace DORTATEC.Integration
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void pictureBoxViewPoint_Click(object sender, EventArgs e)
+        private void panelImage_Click(object sender, EventArgs e)
         {
             this.OnClick(e);
         }
