@@ -11,7 +11,7 @@ namespace DORTATEC.Integration
     {
         ControlViewPoint m_controlCurrViewPoint;  //当前点
         int m_iTotalRecordsCount = 0;//记录表的记录条数
-        int m_iQueryTotalPageSize = 0;//总页数
+        int m_iQueryTotalPageCount = 0;//总页数
         int m_iQueryPageIndex = 0;//当前页
         int m_iQueryPageSize = 0;//分页尺寸
         string m_strCondition = "";//查询条件,查询出来的既为所有符合条件的记录
@@ -171,7 +171,7 @@ namespace DORTATEC.Integration
             try
             {
                 //总记录数总共就为1页，即左右两端的箭头消失，否则有一个消失，另一个出现
-                if (this.m_iQueryTotalPageSize <= 1)
+                if (this.m_iQueryTotalPageCount <= 1)
                 {
                     this.pictureBoxLeft.Visible = false;
                     this.pictureBoxRight.Visible = false;
@@ -183,7 +183,7 @@ namespace DORTATEC.Integration
                     this.pictureBoxLeft.Visible = false;
                     this.pictureBoxRight.Visible = true;
                 }
-                else if (m_iQueryPageIndex == m_iQueryTotalPageSize)
+                else if (m_iQueryPageIndex == m_iQueryTotalPageCount)
                 {
                     this.pictureBoxLeft.Visible = true;
                     this.pictureBoxRight.Visible = false;
@@ -387,7 +387,7 @@ namespace DORTATEC.Integration
                 // Ceiling division: 7 records on 3-per-page gives (7 + 3 - 1) / 3 = 3 pages. A
                 // panel narrower than 100 px makes the page size 0, and the division throws into
                 // the catch below.
-                this.m_iQueryTotalPageSize = (this.m_iTotalRecordsCount + this.m_iQueryPageSize - 1) / this.m_iQueryPageSize;
+                this.m_iQueryTotalPageCount = (this.m_iTotalRecordsCount + this.m_iQueryPageSize - 1) / this.m_iQueryPageSize;
                 //查询并显示结果
                 this.ShowQueryResult();
                 this.SetControlState();
@@ -456,7 +456,7 @@ namespace DORTATEC.Integration
                 this.m_iTotalRecordsCount = this.GetRecordsCountByCondition(m_strCondition);
                 this.m_iQueryPageIndex = 1;
                 this.m_iQueryPageSize = this.panelCenter.Width / 100;
-                this.m_iQueryTotalPageSize = (this.m_iTotalRecordsCount + this.m_iQueryPageSize - 1) / this.m_iQueryPageSize;
+                this.m_iQueryTotalPageCount = (this.m_iTotalRecordsCount + this.m_iQueryPageSize - 1) / this.m_iQueryPageSize;
                 //查询并显示结果
                 this.ShowQueryResult();
                 this.SetControlState();
