@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using DORTATEC;
 
 namespace DORTATEC.Integration
 {
@@ -419,10 +418,9 @@ namespace DORTATEC.Integration
         {
             try
             {
-                Form frm = sender as Form;
                 // The child strip handles this event as well; this return keeps it from
                 // repositioning itself relative to its own location.
-                if (g_stfrmViewPointList == null || frm.Equals(g_stfrmViewPointList))
+                if (g_stfrmViewPointList == null || sender.Equals(g_stfrmViewPointList))
                 {
                     return;
                 }

@@ -46,8 +46,8 @@ namespace DORTATEC.Integration
                     return "-1";
                 }
                 g_stAxRenderControl3DMap.Camera.GetCamera(out ivPosition, out ivAngle);
-                string strPosition = string.Format("{0},{1},{2}", Convert.ToDouble(ivPosition.X).ToString("0.00"), Convert.ToDouble(ivPosition.Y).ToString("0.00"), Convert.ToDouble(ivPosition.Z).ToString("0.00"));
-                string strAngle = string.Format("{0},{1},{2}", Convert.ToDouble(ivAngle.Heading).ToString("0.00"), Convert.ToDouble(ivAngle.Tilt).ToString("0.00"), Convert.ToDouble(ivAngle.Roll).ToString("0.00"));
+                string strPosition = string.Format("{0},{1},{2}", ivPosition.X.ToString("0.00"), ivPosition.Y.ToString("0.00"), ivPosition.Z.ToString("0.00"));
+                string strAngle = string.Format("{0},{1},{2}", ivAngle.Heading.ToString("0.00"), ivAngle.Tilt.ToString("0.00"), ivAngle.Roll.ToString("0.00"));
                 // Six comma-separated values to two decimals: X, Y, Z, then heading, tilt, roll,
                 // e.g. "10.00,20.50,3.00,90.00,-30.00,0.00".
                 return strPosition + "," + strAngle;
